@@ -19,7 +19,7 @@ namespace SpeakForex
         public string GetSession(string username,string password,string account)
         {
             //服务器总地址
-            server="http://vtdemo1.fxserver.com/trading/";
+            server=System.Configuration.ConfigurationManager.AppSettings["DemoServer"] ?? "http://vtdemo1.fxserver.com/trading/";
             string logcon = "";
             logcon=server+"logon?&login="+username+"&password="+password; //url路径 取得session值
             XmlTextReader  xml=new XmlTextReader(logcon);
@@ -77,7 +77,7 @@ namespace SpeakForex
             }
             else
             {
-                server="http://203.0.113.10/trading/";
+                server=System.Configuration.ConfigurationManager.AppSettings["LiveServer"] ?? "http://203.0.113.10/trading/";
             }
             string message;
             message = server+"getMessages?ssi="+session+"&lid="+num.ToString()+"&lidbrc="+ lidbrc.ToString()+"&zip=Z"; 

@@ -18,7 +18,7 @@ namespace SpeakForex
             DataSet dataset=new DataSet();
 
             String time=this.time(this.GetTimeID(TimeType));
-            string DownUrl="http://vtDemocharts.fxserver.com/datafeed/getHistory?interval="+time+"&symbol="+MapInstrument(Currency).ToString().Trim()+"&zip=Z&counttoback="+CandleNum.ToString();
+            string DownUrl=(System.Configuration.ConfigurationManager.AppSettings["ChartServer"] ?? "http://vtDemocharts.fxserver.com/datafeed/")+"getHistory?interval="+time+"&symbol="+MapInstrument(Currency).ToString().Trim()+"&zip=Z&counttoback="+CandleNum.ToString();
             DataSet ds=new DataSet();         
             for(int i=0;i<2;i++)
             {

@@ -872,7 +872,7 @@ namespace SpeakForex
                     this.Lab_IndicInfo.Text="参数格式：快速EMV参数,慢速EMV参数,DIF参数";
                     break;
                 case 3:
-                    this.TB_Indic.Text="6,12,24";
+                    this.TB_Indic.Text="6";
                     this.Lab_IndicInfo.Text="参数格式：参数";
                     break;
                 case 4:
@@ -920,7 +920,7 @@ namespace SpeakForex
                     this.Lab_IndicInfo2.Text="参数格式：快速EMV参数,慢速EMV参数,DIF参数";
                     break;
                 case 3:
-                    this.TB_Indic2.Text="6,12,24";
+                    this.TB_Indic2.Text="6";
                     this.Lab_IndicInfo2.Text="参数格式：参数";
                     break;
                 case 4:
@@ -961,7 +961,7 @@ namespace SpeakForex
                 {
                     if(this.CB_IndicNameMem.Items[i].ToString()==CurrName)
                     {
-                        this.CB_IndicNameMem.Items.Remove(i);
+                        this.CB_IndicNameMem.Items.RemoveAt(i);
                         break;
                     }
                 }

@@ -21,7 +21,7 @@ namespace SpeakForex
             //服务器总地址
             server=System.Configuration.ConfigurationManager.AppSettings["DemoServer"] ?? "http://vtdemo1.fxserver.com/trading/";
             string logcon = "";
-            logcon=server+"logon?&login="+username+"&password="+password; //url路径 取得session值
+            logcon=server+"logon?&login="+Uri.EscapeDataString(username)+"&password="+Uri.EscapeDataString(password); //url路径 取得session值
             XmlTextReader  xml=new XmlTextReader(logcon);
             xml.DtdProcessing = DtdProcessing.Ignore;
             DataSet dataset = new DataSet();   
@@ -62,6 +62,7 @@ namespace SpeakForex
             livedata.Rows.Clear();         
             for (int i=0;i<19;i++)
             {
+                if (row[i]==null) row[i]=livedata.NewRow();          //报价中没有的货币对留空行
                 livedata.Rows.Add(row[i]);
             }
             dataset.Dispose();

@@ -24,9 +24,10 @@ namespace SpeakForex
             {
             try
             {             
-            WebClient Client = new WebClient();
+            using (WebClient Client = new WebClient())
+            {
             Client.DownloadFile(DownUrl,path+"tmp.zip" );                         //下载文件保存到指定的目录    
-            Client.Dispose();
+            }
             Xceed.Zip.Licenser.LicenseKey="YOUR-XCEED-ZIP-LICENSE-KEY";
           Xceed.Zip.QuickZip.Unzip(path+"tmp.zip",path,"*");   //路径和解压缩文件名相同
              using (XmlTextReader reader = new XmlTextReader(path+"abs.xx"))
@@ -38,7 +39,10 @@ namespace SpeakForex
                      File.Delete(path+"abs.xx");
             }
             catch
-            {continue;}
+            {
+                if (i==1) throw;                                               //两次都失败时报出错误
+                continue;
+            }
             break;
             }
             DataTable dt=new DataTable("History");
@@ -55,8 +59,8 @@ namespace SpeakForex
                     dr["Date"] =DateTime.Parse( ds.Tables[1].Rows[i]["endtime"].ToString()).AddHours(8);       //日期 
                     dr["Open"] =decimal.Parse(ds.Tables[1].Rows[i]["open"].ToString());      //开
                     dr["Close"] =decimal.Parse(ds.Tables[1].Rows[i]["last"].ToString());//Close(Bid)("last" is Bid and "ask" is Ask) 数据机的数据决定用哪个收盘价
-                    dr["High"]=decimal.Parse(ds.Tables[1].Rows[i]["min"].ToString());//High
-                    dr["Low"]=decimal.Parse(ds.Tables[1].Rows[i]["max"].ToString());//Low
+                    dr["High"]=decimal.Parse(ds.Tables[1].Rows[i]["max"].ToString());//High
+                    dr["Low"]=decimal.Parse(ds.Tables[1].Rows[i]["min"].ToString());//Low
                     dt.Rows.Add(dr);
                 }
             }

@@ -756,7 +756,7 @@ namespace SpeakForex
                     }
                     break;
                 case 6:
-                    strparame="^(\\d*)(.{0,1})(\\d*)$";
+                    strparame="^(\\d*)(\\.{0,1})(\\d*)$";
                     System.Text.RegularExpressions.Regex IndicParame3=new System.Text.RegularExpressions.Regex(strparame);
                     if(IndicParame3.IsMatch(this.TB_Indic.Text)==false)
                     {
@@ -818,7 +818,7 @@ namespace SpeakForex
                         }
                         break;
                     case 6:
-                        strparame="^(\\d*)(.{0,1})(\\d*)$";
+                        strparame="^(\\d*)(\\.{0,1})(\\d*)$";
                         System.Text.RegularExpressions.Regex IndicParame3=new System.Text.RegularExpressions.Regex(strparame);
                         if(IndicParame3.IsMatch(this.TB_Indic2.Text)==false)
                         {

@@ -62,6 +62,13 @@ namespace SpeakForex.Tests
 				indicType.SelectedIndex = 0;
 				Press(indic, "But_IndicA");
 				Assert.Equal(2, indic.DtIndic.Rows.Count);
+				// So is RSI's as the second indicator of a comparison rule.
+				((UltraComboEditor)Find(indic, "CB_Inc_CompType")).SelectedIndex = 1;
+				((UltraComboEditor)Find(indic, "CB_IndicType2")).SelectedIndex = 3;
+				Press(indic, "But_IndicA");
+				Assert.Equal(3, indic.DtIndic.Rows.Count);
+				PressGridButton(indic, 1, 2);
+				((UltraComboEditor)Find(indic, "CB_Inc_CompType")).SelectedIndex = 0;
 
 				// 删除 on the first rule removes that rule only.
 				PressGridButton(indic, 1, 0);

@@ -87,6 +87,35 @@ namespace SpeakForex.Tests
 		}
 
 		[Fact]
+		public void RatesLeaveAnEmptyRowInItsPlaceForAPairThatTheFeedOmits()
+		{
+			string file = Path.Combine(ServerFixture.DataFolder, "quotes.txt");
+			string[] lines = File.ReadAllLines(file);
+			string[] withoutUsdChf = new string[18];
+			Array.Copy(lines, 0, withoutUsdChf, 0, 3);
+			Array.Copy(lines, 4, withoutUsdChf, 3, 15);
+			string[] printed;
+			File.WriteAllLines(file, withoutUsdChf);
+			try
+			{
+				printed = Run("rates", "demo", "demo123").Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+			}
+			finally
+			{
+				File.WriteAllLines(file, lines);
+			}
+			Assert.Equal(19, printed.Length);
+			Assert.Equal("USD/CHF\t美元对瑞士法郎\t\t", printed[3]);
+			Assert.StartsWith("EUR/CHF\t欧元对瑞士法郎\t" + lines[4].Split('\t')[1], printed[4]);
+		}
+
+		[Fact]
+		public void RatesLogOnWithAPasswordThatHoldsAPlus()
+		{
+			Assert.StartsWith("EUR/USD\t", Run("rates", "chen", "fx+2026"));
+		}
+
+		[Fact]
 		public void RatesWithAWrongPasswordFailsAtLogon()
 		{
 			WebException refused = Assert.Throws<WebException>(new Action(RunWithWrongPassword));
@@ -122,17 +151,20 @@ namespace SpeakForex.Tests
 		}
 
 		[Fact]
-		public void HistoryDownloadsTwiceThenPrintsTheEmptyTableWhileTheZipLicenceRefuses()
+		public void HistoryDownloadsTwiceThenFailsWhileTheZipLicenceRefuses()
 		{
 			Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "cache"));
 			int before = this.servers.Demo.Requests.Length;
-			string printed = Run("history", "EUR/USD", " 5 分钟", "50");
-			Assert.Equal(string.Join(Environment.NewLine, new string[] {
-				"[History]", "Date\tOpen\tClose\tHigh\tLow", "count: 0", "" }), printed);
+			Assert.Throws<Xceed.Zip.LicenseException>(new Action(RunHistory));
 			string[] requests = this.servers.Demo.Requests;
 			Assert.Equal(before + 2, requests.Length);
 			Assert.Equal("/datafeed/getHistory?interval=5&symbol=0&zip=Z&counttoback=50", requests[before]);
 			Assert.Equal(requests[before], requests[before + 1]);
+		}
+
+		private static void RunHistory()
+		{
+			Run("history", "EUR/USD", " 5 分钟", "50");
 		}
 	}
 }

@@ -20,8 +20,7 @@ namespace SpeakForex
         {
             //服务器总地址
             server=System.Configuration.ConfigurationManager.AppSettings["DemoServer"] ?? "http://vtdemo1.fxserver.com/trading/";
-            string logcon = "";
-            logcon=server+"logon?&login="+Uri.EscapeDataString(username)+"&password="+Uri.EscapeDataString(password); //url路径 取得session值
+            string logcon=server+"logon?&login="+Uri.EscapeDataString(username)+"&password="+Uri.EscapeDataString(password); //url路径 取得session值
             XmlTextReader  xml=new XmlTextReader(logcon);
             xml.DtdProcessing = DtdProcessing.Ignore;
             DataSet dataset = new DataSet();   
@@ -34,29 +33,26 @@ namespace SpeakForex
         //取得实时报价
         public DataTable Login(string session,string account)
         {
-            //服务器总地址
-            string server1 = server;
-            string url="";
             DataTable livedata = new DataTable("LiveRates");
             livedata.Columns.Add("Bid");
             livedata.Columns.Add("Ask");
             
-            url = server1+"getData2?ssi="+session;
+            string url = server+"getData2?ssi="+session;
             XmlTextReader xml =new XmlTextReader(url);
             xml.DtdProcessing = DtdProcessing.Ignore;
             DataSet dataset =new DataSet();   
             dataset.ReadXml(xml);//读取xml文档
             xml.Close();          //关闭文档
             DataRow[] row=new DataRow[19];
-            string instrument="";int flag=0;
+            string instrument="";int index=0;
             for (int i=0;i<dataset.Tables["pair"].Rows.Count;i++)
             {
                 instrument=dataset.Tables["pair"].Rows[i]["ccy1"].ToString()+"/"+dataset.Tables["pair"].Rows[i]["ccy2"].ToString();
-                flag=this.MapInstrument(instrument);                //字符串串转换为值
-                if (flag>=19) continue;
-                row[flag]=livedata.NewRow();                        //添加数据行
-                row[flag][0]=dataset.Tables["pair"].Rows[i]["sell_rate"].ToString();//"bid", "ask"和 "time". 
-                row[flag][1]=dataset.Tables["pair"].Rows[i]["buy_rate"].ToString();
+                index=this.MapInstrument(instrument);                //字符串串转换为值
+                if (index>=19) continue;
+                row[index]=livedata.NewRow();                        //添加数据行
+                row[index][0]=dataset.Tables["pair"].Rows[i]["sell_rate"].ToString();//"bid", "ask"和 "time". 
+                row[index][1]=dataset.Tables["pair"].Rows[i]["buy_rate"].ToString();
             }
             //***按照固定顺序添加
             livedata.Rows.Clear();         
@@ -68,10 +64,10 @@ namespace SpeakForex
             dataset.Dispose();
             return livedata;  //返回DataTable数据
         }
-        public DataSet GetMessage(string session,string account,int num,int lidbrc)
+        public DataSet GetMessage(string session,string account,int lid,int lidbrc)
         {
             //总地址
-            string server;  server="";
+            string server;
             if (account == "Demo") 
             {
                 server=CMSAPI.server;
@@ -80,8 +76,7 @@ namespace SpeakForex
             {
                 server=System.Configuration.ConfigurationManager.AppSettings["LiveServer"] ?? "http://203.0.113.10/trading/";
             }
-            string message;
-            message = server+"getMessages?ssi="+session+"&lid="+num.ToString()+"&lidbrc="+ lidbrc.ToString()+"&zip=Z"; 
+            string message = server+"getMessages?ssi="+session+"&lid="+lid.ToString()+"&lidbrc="+ lidbrc.ToString()+"&zip=Z"; 
             XmlTextReader xml =new XmlTextReader(message);
             xml.DtdProcessing = DtdProcessing.Ignore;
             DataSet dataset =new DataSet();   
@@ -90,13 +85,12 @@ namespace SpeakForex
             return dataset;
         }
         #region  时间变换 从long时间变换为time型时间
-        private string gettime(string num)
+        private string gettime(string milliseconds)
         {
-            string num2= num.Substring(0,num.Length-3);
-            int num1=int.Parse(num2);
+            int seconds=int.Parse(milliseconds.Substring(0,milliseconds.Length-3));
             DateTime timestart=DateTime.Parse("1970-01-01 00:00");
             JulianCalendar ju=new JulianCalendar();
-           timestart = ju.AddSeconds(timestart,num1);
+           timestart = ju.AddSeconds(timestart,seconds);
             return timestart.ToString("MM-dd-yyyy hh:mm:ss");
         }
         #endregion

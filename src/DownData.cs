@@ -294,41 +294,41 @@ namespace SpeakForex
             switch (CurrencyID)
             {
                 case 0:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 1:
-                    return (decimal)0.01;
+                    return 0.01m;
                 case 2:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 3:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 4:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 5:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 6:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 7:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 8:
-                    return (decimal)0.01;
+                    return 0.01m;
                 case 9:
-                    return (decimal)0.01;
+                    return 0.01m;
                 case 10:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 11:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 12:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 13:
-                    return (decimal)0.01;
+                    return 0.01m;
                 case 14:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 15:
-                    return (decimal)0.01;
+                    return 0.01m;
                 case 16:
-                    return (decimal)0.0001;
+                    return 0.0001m;
                 case 17:
-                    return (decimal)0.01;
+                    return 0.01m;
                 default:
                     return 0; 
             }
